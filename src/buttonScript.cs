@@ -87,7 +87,7 @@ public class buttonScript : MonoBehaviour {
 			}
 			else if(boy.animation.IsPlaying("ruku"))
 			{
-								
+				currentAnim="ruku";	
 				DisableNextPreviousButtons();
 			}
 			else if(boy.animation.IsPlaying("qouma"))

@@ -23,9 +23,7 @@ public class init : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		buttonSet = GameObject.Find("ButtonSet");
-		// Boy is found under a different name than in buttonScript, which passes its own boy to
-		// HideButtons.
-		boy = GameObject.Find ("WesterBoy3");
+		boy = GameObject.Find ("WesternBoy3");
 		Floor = GameObject.Find ("Floor");
 		Jainamaz = GameObject.Find ("Jainamaz");
 		mainCamera = GameObject.Find ("Main Camera");
