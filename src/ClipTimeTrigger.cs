@@ -91,7 +91,8 @@ public class ClipTimeTrigger : MonoBehaviour
 	void Update()
 	{
 		toggleHighlight(boy);
-		// Keeps the animation frozen until the boy's audio stops, then restores normal speed.
+		// Keeps the animation frozen until the boy's audio stops, then restores every clip's normal
+		// speed, as a position tapped meanwhile leaves the earlier clip frozen.
 		if(pause4audio)
 		{
 			if(boy.audio.isPlaying) 
@@ -101,7 +102,8 @@ public class ClipTimeTrigger : MonoBehaviour
 			}
 			else 
 			{
-				boy.animation[buttonScript.currentAnim].speed = 1f;
+				foreach(AnimationState state in boy.animation)
+					state.speed = 1f;
 				pause4audio = false;
 			}
 		}

@@ -160,6 +160,13 @@ public class SceneTests
 		Example.Wait(0.6f);
 		Assert.Equal("takbir", Example.TextureOf("text"));
 		Assert.True(init.boy.audio.isPlaying);
+
+		// A position tapped while the audio holds takbir leaves takbir free to play later.
+		Tap("ruku");
+		Example.Wait(1.5f);
+		Tap("takbir");
+		Example.Wait(0.2f);
+		Assert.True(Clip("takbir").time > 0);
 	}
 
 	[Fact]
