@@ -21,7 +21,7 @@ public class ClipTimeTrigger : MonoBehaviour
 	GameObject[] influencedGO = new GameObject[size];
 	
 	public int startTime= 0 ;
-	Texture tt;
+	Texture textTexture;
 	
 	AudioClip clip;
 
@@ -49,19 +49,19 @@ public class ClipTimeTrigger : MonoBehaviour
 	void syncText(string messageName)
 	{
 		string str = messageName;
-		string li = "-pause4audio" ;
-		string rar = "-playclip" ;
-		if(str.IndexOf(li) != -1) 
+		string pauseSuffix = "-pause4audio" ;
+		string playClipSuffix = "-playclip" ;
+		if(str.IndexOf(pauseSuffix) != -1) 
 		{
 			pause4audio = true;
 			boy.animation[buttonScript.currentAnim].speed = 0f;
-			messageName = messageName.Replace(li, string.Empty);
+			messageName = messageName.Replace(pauseSuffix, string.Empty);
 
 
 		}
-		if(str.IndexOf(rar) != -1 )
+		if(str.IndexOf(playClipSuffix) != -1 )
 		{
-			messageName = messageName.Replace(rar, string.Empty);
+			messageName = messageName.Replace(playClipSuffix, string.Empty);
 			boy.animation.Play(messageName);
 
 
@@ -73,17 +73,17 @@ public class ClipTimeTrigger : MonoBehaviour
 		}
 		else
 		{
-			tt = Resources.Load("text/"+messageName) as UnityEngine.Texture2D;
+			textTexture = Resources.Load("text/"+messageName) as Texture2D;
 			if(Resources.Load("audio/"+messageName))
 			{
-				clip = Resources.Load("audio/"+messageName) as UnityEngine.AudioClip;
+				clip = Resources.Load("audio/"+messageName) as AudioClip;
 				audio.clip = clip;
 				audio.Play();
 			}
 
 			if(Resources.Load("text/"+messageName))
 			{
-				GameObject.Find("text").guiTexture.texture =  Resources.Load("text/"+messageName) as UnityEngine.Texture2D ;	
+				GameObject.Find("text").guiTexture.texture =  Resources.Load("text/"+messageName) as Texture2D ;	
 			} 
 		}
 	}
@@ -165,7 +165,7 @@ public class ClipTimeTrigger : MonoBehaviour
 
 	public static void toggleOn()
 	{
-		GameObject goHighlight = GameObject.Find("highlightParticles") as GameObject;
+		GameObject goHighlight = GameObject.Find("highlightParticles");
 		for(int i = 0; i < goHighlight.transform.GetChildCount(); i++)
 		{
 			goHighlight.transform.GetChild(i).gameObject.active = true;
@@ -174,7 +174,7 @@ public class ClipTimeTrigger : MonoBehaviour
 
 	public static void toggleOff()
 	{
-		GameObject goHighlight = GameObject.Find("highlightParticles") as GameObject;
+		GameObject goHighlight = GameObject.Find("highlightParticles");
 		goHighlight.renderer.enabled = false;
 		for(int i = 0; i < goHighlight.transform.GetChildCount(); i++)
 		{
