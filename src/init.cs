@@ -75,19 +75,19 @@ public class init : MonoBehaviour {
 	public static void moveCameraOnMenuVisible(GameObject boyOut, bool hide)
 	{
 		//change y position if floor
-		float diff2 =-0.4f;
+		float heightDiff =-0.4f;
 		
 		// Jainamaz and floor need ot move slighlty for height adjusment
 		Hashtable args5 = new Hashtable();
-		args5.Add("position", new Vector3(Floor.transform.position.x, yPositionFloor-diff2, Floor.transform.position.z));
+		args5.Add("position", new Vector3(Floor.transform.position.x, yPositionFloor-heightDiff, Floor.transform.position.z));
 		args5.Add("time", 1);
 		
 		Hashtable args6 = new Hashtable();
-		args6.Add("position", new Vector3(Jainamaz.transform.position.x, yPositionJainamaz-diff2, Jainamaz.transform.position.z));
+		args6.Add("position", new Vector3(Jainamaz.transform.position.x, yPositionJainamaz-heightDiff, Jainamaz.transform.position.z));
 		args6.Add("time", 1);
 		
 		Hashtable args = new Hashtable();
-		args.Add("position", new Vector3(boyOut.transform.position.x, yPositionBoy-diff2, boyOut.transform.position.z));
+		args.Add("position", new Vector3(boyOut.transform.position.x, yPositionBoy-heightDiff, boyOut.transform.position.z));
 		args.Add("time", 1);
 		
 		Hashtable args2 = new Hashtable();
