@@ -14,9 +14,9 @@ public class buttonScript : MonoBehaviour {
 	private string clickedButtonP;
 	private string ani;
 	
-	private Texture2D tt;
+	private Texture2D nullText;
 	
-	private int  wtext, htext, temp ;
+	private int  wtext, htext, spareWidth ;
 	// Use this for initialization
 	void Start () {		
 		button = GameObject.Find("bstop");
@@ -33,22 +33,22 @@ public class buttonScript : MonoBehaviour {
 	void setupLayout()
 	{
 					// Wide screens cap the text area at 960x160; narrower ones use full width at
-					// height 80, so temp is 0 then.
+					// height 80, so spareWidth is 0 then.
 					if( Screen.width >= 960)
 						{
 							wtext= 960;
 							htext= 160;
-							temp= Screen.width- wtext;
+							spareWidth= Screen.width- wtext;
 						}
 						else
 						{
 							wtext= Screen.width;
 							htext= 80;
-							temp= Screen.width- wtext;
+							spareWidth= Screen.width- wtext;
 						}
 						
-					tt = Resources.Load("text/null") as Texture2D;	
-					GameObject.Find("text").guiTexture.texture = tt;
+					nullText = Resources.Load("text/null") as Texture2D;	
+					GameObject.Find("text").guiTexture.texture = nullText;
 						// Stored so Update can detect a rotation and rerun this layout.
 						ori=Screen.orientation;
 	}
@@ -58,7 +58,7 @@ public class buttonScript : MonoBehaviour {
 	
 	void Update () {
 		   // orientation change
-			if( UnityEngine.Screen.orientation != ori)
+			if( Screen.orientation != ori)
 			{			
 				// Orientation only changes on rotation, so layout reruns just then.
 				setupLayout();
