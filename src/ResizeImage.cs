@@ -14,11 +14,11 @@ public class ResizeImage : MonoBehaviour {
 		
 		// Image aspect divided by screen aspect, e.g. a 100x100 image on 1920x1080 gives x scaled
 		// by 1/1.78, about 0.56.
-		float scaleX=widthImage/HeightImage;		
+		float imageAspect=widthImage/HeightImage;		
 		float aspect=screenWidth/screenHieght;
 		
 		Vector3 scale=transform.localScale;
-		scale.x *=(scaleX/aspect);	
+		scale.x *=(imageAspect/aspect);	
 		transform.localScale=scale;
 	}
 	
